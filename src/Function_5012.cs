@@ -68,8 +68,7 @@ namespace fae_tool
         {
             if(set_interface == (int)Interface.InBox || set_interface == (int)Interface.RAID)
             {
-                // Command.Format_Nvm takes lbaf before ses, the reverse of this method's order.
-                return Command.Format_Nvm(drive, set_interface, nsid,lbaf,ses);
+                return Command.Format_Nvm(drive, set_interface, nsid,ses,lbaf);
             }
             else if(set_interface == (int)Interface.VUC || set_interface == (int)Interface.VUC_MP || set_interface == (int)Interface.VUC_RAID)
             {
