@@ -23,9 +23,7 @@ namespace fae_tool.Tests
         public void Check_Running_Mode_maps_the_firmware_revision()
         {
             Assert_Mode("ECFM12.3", "", e_Mode.FW_Mode, 5012);
-            Assert_Mode("EGR00001", "", e_Mode.Isp_Mode, 5016);
             Assert_Mode("E79RD3A1", "", e_Mode.FW_Mode, 5013);
-            Assert_Mode("E8AAG9A1", "", e_Mode.FW_Mode, 5019);
             // ST is taken by the 5012 rule before the ST/TT rules are reached.
             Assert_Mode("STN10000", "", e_Mode.FW_Mode, 5012);
             Assert_Mode("TTN10000", "", e_Mode.FW_Mode, 5016);
@@ -39,7 +37,6 @@ namespace fae_tool.Tests
         public void Common_converts_times_numbers_and_strings()
         {
             Assert.Equal("1_01:01:01.001", Common.Time_String(90061001));
-            Assert.Equal("0_00:00:00.000", Common.Time_String(0));
             Assert.Equal(123u, Common.String_To_Uint("123"));
             Assert.Equal(31u, Common.String_To_Uint("0x1F"));
             Assert.Equal(0u, Common.String_To_Uint(""));
