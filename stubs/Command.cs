@@ -199,10 +199,7 @@ namespace fae_tool
 
         public static int Get_Standard_Smart(byte drive, int set_interface, uint nsid, byte[] buffer)
         {
-            Simulated_Drive d = Find_Drive(drive, set_interface);
-            if (d == null || (nsid != 1 && nsid != ALL_NAMESPACES))
-                return FAIL;
-            return Answer(Smart_Log(d), buffer);
+            return Get_Log_Page(drive, set_interface, nsid, LOG_SMART, 0, 0, buffer, (uint)buffer.Length);
         }
 
         public static int Get_Log_Page(byte drive, int set_interface, uint nsid, byte log_id, uint offset, byte log_specific, byte[] data, uint length)
