@@ -139,11 +139,9 @@ namespace fae_tool
         }
         private void Rescan_Click(object sender, EventArgs e)
         {
-            // Rescan_Device sets control properties directly. Doing that from this worker thread
-            // relies on main_form_Load turning off CheckForIllegalCrossThreadCalls. In the
-            // constructor the same method runs on the UI thread.
-            System.Threading.Thread thread_insert = new System.Threading.Thread(Rescan_Device);
-            thread_insert.Start();
+            // Rescan_Device shows SSD buttons for the first time, so it runs on the UI thread, as
+            // in the constructor: a control's handle belongs to the thread that creates it.
+            Rescan_Device();
         }
         private void Ssd1_Click(object sender, EventArgs e)
         {

@@ -32,6 +32,7 @@ namespace fae_tool.Tests
                 ui.Click("ui_rescan");
                 ui.Wait_For(() => ui.Find<Button>("ui_ssd3").Visible && ui.Find<Button>("ui_rescan").Enabled, "the rescan");
                 Assert.False(ui.Find<Button>("ui_ssd4").Visible);
+                Assert.False(ui.Find<Button>("ui_ssd3").InvokeRequired);
             }
         }
 
