@@ -34,13 +34,14 @@ namespace fae_tool
 
     public static void Data_Grid_To_Csv(DataGridView grid, string file)
     {
+      StreamWriter sw = null;
       try
       {
         if (grid.RowCount > 0)
         {
           string data = "";
           DataGridViewRow dr = new DataGridViewRow();
-          StreamWriter sw = new StreamWriter(@file);
+          sw = new StreamWriter(@file);
 
 
           for (int j = 0; j <= grid.Columns.Count - 1; j++)
@@ -84,6 +85,11 @@ namespace fae_tool
       catch (Exception e)
       {
         MessageBox.Show(e.Message);
+      }
+      finally
+      {
+        if (sw != null)
+          sw.Close();
       }
 
     }

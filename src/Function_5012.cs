@@ -108,7 +108,10 @@ namespace fae_tool
                 return;
             }
             form.Update_Info("save data to 'log_page.bin'");
-            Common.Byte_To_File("log_page.bin", data);
+            if (Common.Byte_To_File("log_page.bin", data) == false)
+            {
+                form.Update_Info("save data to 'log_page.bin' Fail");
+            }
         }
 
         public static void Secure_Erase(byte device, int set_interface,byte ses,byte lbaf, main_form form)

@@ -69,7 +69,7 @@ namespace fae_tool
                 mode = (int)e_Mode.Program_Burner;
                 controller = 5012;
             }
-            else if (fw.Substring(0, 3).Contains("ECF") || fw.Substring(0, 3).Contains("ECT") || fw.Substring(0, 3).Contains("ECE") || fw.Substring(0, 3).Contains("ECP") || fw.Substring(0, 3).Contains("ECS") || fw.Substring(0, 2).Contains("ST"))
+            else if (fw.Substring(0, 3).Contains("ECF") || fw.Substring(0, 3).Contains("ECT") || fw.Substring(0, 3).Contains("ECE") || fw.Substring(0, 3).Contains("ECP") || fw.Substring(0, 3).Contains("ECS") || (fw.Substring(0, 2).Contains("ST") && !"NOST".Contains(fw.Substring(2, 1))))
             {
                 mode = (int)e_Mode.FW_Mode;
                 controller = 5012;
@@ -378,9 +378,8 @@ namespace fae_tool
                 admin_identify_controller = Common.Byte_To_Struct<ADMIN_IDENTIFY_CONTROLLER>(data_identify);
                 strFW = new string(admin_identify_controller.FR);
                 Check_Running_Mode(strFW, out mode, out controller);
-                // This compares with 0, but Check_Running_Mode reports an unrecognised string as
-                // Controller_Unknown. That value is passed through as the result.
-                if (controller != 0)
+                // Check_Running_Mode reports an unrecognised string as Controller_Unknown.
+                if (controller != (int)e_Controller.Controller_Unknown)
                 {
                     return controller;
                 }
@@ -1648,7 +1647,7 @@ namespace fae_tool
                 grid.Rows.Add("1F", "Early Bad Block Count", vendor_smart.total_early_bad_block_count, "Count");
                 grid.Rows.Add("20", "Later Bad Block Count", vendor_smart.total_later_bad_block_count, "Count");
                 grid.Rows.Add("21", "Flash Write", (vendor_smart.nand_write * 512) / 1024 / 1024 / 1024, "GB");
-                grid.Rows.Add("21", "PHY Error Count", vendor_smart.phy_error_count, "Count");
+                grid.Rows.Add("22", "PHY Error Count", vendor_smart.phy_error_count, "Count");
 
             }
 
@@ -1948,8 +1947,8 @@ namespace fae_tool
         }
 
         /// <summary>
-        /// Only the SCSI and USB interfaces fill the grid here, and only for controllers numbered
-        /// at or above Controller_5012. The test relies on the numeric order of e_Controller.
+        /// Standard SMART, plus vendor log 0xC0 rows for controllers numbered at or above
+        /// Controller_5012. The test relies on the numeric order of e_Controller.
         /// </summary>
         public static void Get_Smart_Pelrinor(byte device, int controller, int device_interface, main_form form)
         {
@@ -2019,38 +2018,36 @@ namespace fae_tool
                         return;
                     }
                 }
-
-
-                standard_smart = Common.Byte_To_Struct<STANDARD_SMART>(buf_Standard_Smart);
-                DataGridView grid = form.Get_Smart_Grid();
-                // Vendor Smart
-                if (controller >= (int)e_Controller.Controller_5012)
-                {
-                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)controller_ctl, 0, buf_Vendor_Smart, 4096) != 0)
-                    {
-                        MessageBox.Show("Get Vendor SMART Fail");
-                        return;
-                    }
-                    vendor_smart = Common.Byte_To_Struct<VENDOR_SMART_PELRINOR_5012>(buf_Vendor_Smart);
-                    
-
-                    grid.Columns.Add("Id", "Id");
-                    grid.Columns.Add("Description", "Description");
-                    grid.Columns.Add("Value", "Value");
-                    grid.Columns.Add("Unit", "Unit");
-
-                    Display_Standard_Smart(standard_smart, grid);
-
-                    grid.Rows.Add("1F", "Flash UNC Error Count", vendor_smart.flash_unc_error_count, "Count");
-                    grid.Rows.Add("20", "CRC Error Count", vendor_smart.crc_error_count, "Count");
-                    grid.Rows.Add("21", "Spare Blocks Available by drive", vendor_smart.spare_blocks_available_by_drive, "Count");
-                }
-                grid.Columns[0].Width = 30;
-                grid.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-                grid.Columns[2].Width = 70;
-                grid.Columns[3].Width = 100;
-                form.Display_Grid();
             }
+
+            standard_smart = Common.Byte_To_Struct<STANDARD_SMART>(buf_Standard_Smart);
+            DataGridView grid = form.Get_Smart_Grid();
+            grid.Columns.Add("Id", "Id");
+            grid.Columns.Add("Description", "Description");
+            grid.Columns.Add("Value", "Value");
+            grid.Columns.Add("Unit", "Unit");
+
+            Display_Standard_Smart(standard_smart, grid);
+            // Vendor Smart
+            if (controller >= (int)e_Controller.Controller_5012)
+            {
+                if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)controller_ctl, 0, buf_Vendor_Smart, 4096) != 0)
+                {
+                    MessageBox.Show("Get Vendor SMART Fail");
+                    return;
+                }
+                vendor_smart = Common.Byte_To_Struct<VENDOR_SMART_PELRINOR_5012>(buf_Vendor_Smart);
+
+
+                grid.Rows.Add("1F", "Flash UNC Error Count", vendor_smart.flash_unc_error_count, "Count");
+                grid.Rows.Add("20", "CRC Error Count", vendor_smart.crc_error_count, "Count");
+                grid.Rows.Add("21", "Spare Blocks Available by drive", vendor_smart.spare_blocks_available_by_drive, "Count");
+            }
+            grid.Columns[0].Width = 30;
+            grid.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            grid.Columns[2].Width = 70;
+            grid.Columns[3].Width = 100;
+            form.Display_Grid();
         }
 
         /// <summary>
@@ -2749,8 +2746,8 @@ namespace fae_tool
         }
 
         /// <summary>
-        /// Starts a self-test and blocks the UI thread, polling every 3 s with no time limit, until
-        /// the log shows no test running. It then shows the newest result entry.
+        /// Starts a self-test and blocks the calling thread, polling every 3 s with no time limit,
+        /// until the log shows no test running. It then shows the newest result entry.
         /// </summary>
         public static void Device_Self_Test(byte device, int set_interface, byte self_test_code, main_form form)
         {

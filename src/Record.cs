@@ -110,7 +110,7 @@ namespace fae_tool
                     result.pass = 0;
                     result.fail = 0;
                     result.total = 0;
-                    if (File_Serialize<Record>("count.json", record) == true)
+                    if (File_Serialize<Record>(file_name, record) == true)
                         return true;
                 }
 
@@ -133,7 +133,7 @@ namespace fae_tool
                 {
                     result.pass = result.pass + 1;
                     result.total = result.total + 1;
-                    if (File_Serialize<Record>("count.json", record) == true)
+                    if (File_Serialize<Record>(file_name, record) == true)
                         return true;
                 }
 
@@ -155,7 +155,7 @@ namespace fae_tool
                 {
                     result.fail = result.fail + 1;
                     result.total = result.total + 1;
-                    if (File_Serialize<Record>("count.json", record) == true)
+                    if (File_Serialize<Record>(file_name, record) == true)
                         return true;
                 }
 

@@ -112,8 +112,8 @@ namespace fae_tool
 
     /// <summary>
     /// True means only that devcon exited within 10 s; its exit code and output are not checked.
-    /// Exceptions such as a missing devcon.exe give false. Enable and Rescan_Device behave the same
-    /// way.
+    /// A devcon still running then is killed. Exceptions such as a missing devcon.exe give false.
+    /// Enable and Rescan_Device behave the same way.
     /// </summary>
     public static bool Disable()
     {
@@ -133,6 +133,7 @@ namespace fae_tool
 
         if (!p.WaitForExit(10000))
         {
+          p.Kill();
           return false;
         }
 
@@ -141,6 +142,10 @@ namespace fae_tool
       catch (Exception)
       {
         return false;
+      }
+      finally
+      {
+        p.Dispose();
       }
     }
     public static bool Enable()
@@ -161,6 +166,7 @@ namespace fae_tool
 
         if (!p.WaitForExit(10000))
         {
+          p.Kill();
           return false;
         }
 
@@ -169,6 +175,10 @@ namespace fae_tool
       catch (Exception)
       {
         return false;
+      }
+      finally
+      {
+        p.Dispose();
       }
     }
     public static bool Rescan_Device()
@@ -189,6 +199,7 @@ namespace fae_tool
 
         if (!p.WaitForExit(10000))
         {
+          p.Kill();
           return false;
         }
 
@@ -197,6 +208,10 @@ namespace fae_tool
       catch (Exception)
       {
         return false;
+      }
+      finally
+      {
+        p.Dispose();
       }
 
     }

@@ -103,7 +103,7 @@ namespace fae_tool
                 _PropertyInfo.SetValue(cControl, true, null);
                 if (cControl.HasChildren == false)
                 {
-                    break;
+                    continue;
                 }
                 SearchControl(cControl);
             }
@@ -896,16 +896,18 @@ namespace fae_tool
                 return path;
             }
 
-            OpenFileDialog ofd = new OpenFileDialog();
-            ofd.FilterIndex = 1;
+            using (OpenFileDialog ofd = new OpenFileDialog())
+            {
+                ofd.FilterIndex = 1;
 
-            if (ofd.ShowDialog() == DialogResult.OK)
-            {
-                return ofd.FileName;
-            }
-            else
-            {
-                return "";
+                if (ofd.ShowDialog() == DialogResult.OK)
+                {
+                    return ofd.FileName;
+                }
+                else
+                {
+                    return "";
+                }
             }
         }
         /// <summary>

@@ -85,6 +85,10 @@ namespace fae_tool.Tests
                 Assert.Equal("5678", ui.Grid_Row("Power On Hours")[2]);
                 Assert.Equal("318", ui.Grid_Row("Composite Temperature")[2]);
                 Assert.Equal("900", ui.Grid_Row("Data Units Read")[2]);
+
+                ui.Find<DataGridView>("ui_smart_grid").Columns.Clear();
+                Function_Common.Get_Smart_Pelrinor(5, (int)e_Controller.Controller_Unknown, (int)e_FW_Interface.NVME_IF_NATIVE, ui.Form);
+                Assert.Equal("5678", ui.Grid_Row("Power On Hours")[2]);
             }
         }
 

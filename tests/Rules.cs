@@ -24,8 +24,8 @@ namespace fae_tool.Tests
         {
             Assert_Mode("ECFM12.3", "", e_Mode.FW_Mode, 5012);
             Assert_Mode("E79RD3A1", "", e_Mode.FW_Mode, 5013);
-            // ST is taken by the 5012 rule before the ST/TT rules are reached.
-            Assert_Mode("STN10000", "", e_Mode.FW_Mode, 5012);
+            Assert_Mode("STA10000", "", e_Mode.FW_Mode, 5012);
+            Assert_Mode("STN10000", "", e_Mode.FW_Mode, 5016);
             Assert_Mode("TTN10000", "", e_Mode.FW_Mode, 5016);
             Assert_Mode("TTS10000", "", e_Mode.FW_Mode, 5019);
             Assert_Mode("XYZ10000", "S510", e_Mode.FW_Mode, 5901);
@@ -59,6 +59,23 @@ namespace fae_tool.Tests
                 Common.Data_Grid_To_Csv(grid, file);
             }
             Assert.Equal("Name,Value" + Environment.NewLine + "a b,1" + Environment.NewLine + "c,x y", File.ReadAllText(file));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void Count_Record_saves_the_counts_to_its_own_file()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "{\"record\":[{\"name\":\"erase\",\"pass\":0,\"fail\":0,\"total\":0}]}");
+            Count_Record counts = new Count_Record(file);
+
+            Assert.True(counts.Add_Pass("erase"));
+            Assert.True(counts.Add_Fail("erase"));
+            Assert.Equal(1, counts.Get_Pass("erase"));
+            Assert.Equal(1, counts.Get_Fail("erase"));
+            Assert.Equal(2, counts.Get_Total("erase"));
+            Assert.True(counts.Reset("erase"));
+            Assert.Equal(0, counts.Get_Total("erase"));
             File.Delete(file);
         }
 
