@@ -78,8 +78,6 @@ namespace fae_tool
             }
 
           }
-
-          sw.Close();
         }
       }
       catch (Exception e)
