@@ -34,34 +34,34 @@ namespace fae_tool
       controller = new List<int>();
 
 
-      int ret_var;
+      int running_controller;
       string bid;
 
       bool extend_nvme = false;
 
 
       //PCIE N
-      ADMIN_IDENTIFY_CONTROLLER identyf_ctl = new ADMIN_IDENTIFY_CONTROLLER();
-      byte[] identf_buffer = new byte[4096];
+      ADMIN_IDENTIFY_CONTROLLER identify_controller = new ADMIN_IDENTIFY_CONTROLLER();
+      byte[] identify_buffer = new byte[4096];
 
       // Pass one covers addresses 0 to 23 with cid 0, and records each drive with interface 0.
       for (byte i = 0; i < 24; ++i)
       {
-        // identf_buffer is reused by every probe, so it is converted right after a successful call
-        // and before the next probe overwrites it.
-        if (Command.Identify_Controller(i, 0, identf_buffer) == 0)
+        // identify_buffer is reused by every probe, so it is converted right after a successful
+        // call and before the next probe overwrites it.
+        if (Command.Identify_Controller(i, 0, identify_buffer) == 0)
         {
-          identyf_ctl = Common.Byte_To_Struct<ADMIN_IDENTIFY_CONTROLLER>(identf_buffer);
+          identify_controller = Common.Byte_To_Struct<ADMIN_IDENTIFY_CONTROLLER>(identify_buffer);
           //firmware  
-          str = new string(identyf_ctl.FR);
+          str = new string(identify_controller.FR);
           fw.Add(str);
 
           //model number
-          str = new string(identyf_ctl.MN);
+          str = new string(identify_controller.MN);
           mn.Add(str);
 
           //serail number          
-          str = new string(identyf_ctl.SN);
+          str = new string(identify_controller.SN);
           sn.Add(str);
 
           //interface
@@ -88,23 +88,24 @@ namespace fae_tool
           int cid = 12 + (j << 8);
           int run_controller = Function_Common.Get_Running_Controller(i, cid);
 
-          // Identify is sent only when the running controller is neither 7 nor 0. Nothing removes
-          // an address already found in another pass, so one address can appear more than once.
-          if (run_controller != 7 && run_controller != 0)
+          // Identify is sent only when the running controller is neither Controller_Unknown nor 0.
+          // Nothing removes an address already found in another pass, so one address can appear
+          // more than once.
+          if (run_controller != (int)e_Controller.Controller_Unknown && run_controller != 0)
           {
-            if (Command.Identify_Controller(i, cid, identf_buffer) == 0)
+            if (Command.Identify_Controller(i, cid, identify_buffer) == 0)
             {
-              identyf_ctl = Common.Byte_To_Struct<ADMIN_IDENTIFY_CONTROLLER>(identf_buffer);
+              identify_controller = Common.Byte_To_Struct<ADMIN_IDENTIFY_CONTROLLER>(identify_buffer);
               //firmware  
-              str = new string(identyf_ctl.FR);
+              str = new string(identify_controller.FR);
               fw.Add(str);
 
               //model number
-              str = new string(identyf_ctl.MN);
+              str = new string(identify_controller.MN);
               mn.Add(str);
 
               //serail number          
-              str = new string(identyf_ctl.SN);
+              str = new string(identify_controller.SN);
               sn.Add(str);
 
               //interface
@@ -134,9 +135,9 @@ namespace fae_tool
         extend_nvme = false;
 
         // A short 38-byte inquiry, just enough to read bytes 36 and 37.
-        if (Command.SCSI_INQUIRY_WithLength(i, identf_buffer, 38) == 0)
+        if (Command.SCSI_INQUIRY_WithLength(i, identify_buffer, 38) == 0)
         {
-          if (identf_buffer[36] == 0x60 && identf_buffer[37] == 0x23) //extend nvme command
+          if (identify_buffer[36] == 0x60 && identify_buffer[37] == 0x23) //extend nvme command
           {
             extend_nvme = true;
           }
@@ -144,12 +145,12 @@ namespace fae_tool
 
         // The full inquiry overwrites the buffer. The name is bytes 8 to 23, and the bridge id is
         // bytes 54 and 55, kept only when both are nonzero.
-        if (Command.SCSI_INQUIRY(i, identf_buffer) == 0)
+        if (Command.SCSI_INQUIRY(i, identify_buffer) == 0)
         {
-          str = System.Text.Encoding.ASCII.GetString(identf_buffer, 8, 16);
-          if (identf_buffer[54] != 0 && identf_buffer[55] != 0)
+          str = System.Text.Encoding.ASCII.GetString(identify_buffer, 8, 16);
+          if (identify_buffer[54] != 0 && identify_buffer[55] != 0)
           {
-            bid = System.Text.Encoding.ASCII.GetString(identf_buffer, 54, 2).Trim();
+            bid = System.Text.Encoding.ASCII.GetString(identify_buffer, 54, 2).Trim();
           }
           else
           {
@@ -196,28 +197,28 @@ namespace fae_tool
             ++count;
           }
           else if (
-            Command.Identify_Controller(i, 3, identf_buffer) == 0 ||
-            Function_5012.Identify_Controller(i, 3, identf_buffer) == 0 ||
-            Command.Scsi_Identify_Controller(i, identf_buffer) == 0
+            Command.Identify_Controller(i, 3, identify_buffer) == 0 ||
+            Function_5012.Identify_Controller(i, 3, identify_buffer) == 0 ||
+            Command.Scsi_Identify_Controller(i, identify_buffer) == 0
             )
           {
             // Reached when one of the three identify probes succeeded. They short-circuit, so
-            // identf_buffer holds the data of the first one that succeeded. The entry is still
-            // dropped when the running controller reads 7 or 0.
-            ret_var = Function_Common.Get_Running_Controller(i, 3);
-            if (ret_var != 7 && ret_var != 0)
+            // identify_buffer holds the data of the first one that succeeded. The entry is still
+            // dropped when the running controller reads Controller_Unknown or 0.
+            running_controller = Function_Common.Get_Running_Controller(i, 3);
+            if (running_controller != (int)e_Controller.Controller_Unknown && running_controller != 0)
             {
-              identyf_ctl = Common.Byte_To_Struct<ADMIN_IDENTIFY_CONTROLLER>(identf_buffer);
+              identify_controller = Common.Byte_To_Struct<ADMIN_IDENTIFY_CONTROLLER>(identify_buffer);
               //firmware  
-              str = new string(identyf_ctl.FR);
+              str = new string(identify_controller.FR);
               fw.Add(str);
 
               //model number
-              str = new string(identyf_ctl.MN);
+              str = new string(identify_controller.MN);
               mn.Add(str);
 
               //serail number          
-              str = new string(identyf_ctl.SN);
+              str = new string(identify_controller.SN);
               sn.Add(str);
 
               //bridge id
@@ -228,7 +229,7 @@ namespace fae_tool
               physical_address.Add(i);
 
               //controller     
-              controller.Add(ret_var);
+              controller.Add(running_controller);
               ++count;
             }
           }
