@@ -580,7 +580,7 @@ namespace fae_tool
             // example, with sizes 0x1000 and 0x20000, the burner starts at 512 + 4096 + 131072 =
             // 135680. fw_bin must extend burner_bin_size bytes past that point, or Array.Copy
             // throws.
-            Array.Copy(fw_bin, (long)(offset + boot_bin + fw_bin_size), burner_bin, 0, (long)burner_bin_size);
+            Array.Copy(fw_bin, offset + boot_bin + fw_bin_size, burner_bin, 0, burner_bin_size);
 
             // Program Burner
             form.Update_Info("Program Burner");
@@ -1002,7 +1002,7 @@ namespace fae_tool
             STANDARD_SMART standard_smart = new STANDARD_SMART();
             ADMIN_IDENTIFY_CONTROLLER admin_identify_controller = new ADMIN_IDENTIFY_CONTROLLER();
             ADMIN_IDENTIFY_NAMESPACE admin_identify_namespace = new ADMIN_IDENTIFY_NAMESPACE();
-            UInt32 controller_ctl = 0;
+            UInt32 nsid = 0;
             UInt64 controller_capacity_GB = 0;
 
             if ((device_interface == (int)e_FW_Interface.NVME_IF_NATIVE) || (device_interface == (int)e_FW_Interface.NVME_IF_PCIE3))
@@ -1018,14 +1018,14 @@ namespace fae_tool
                 // for namespace 1; otherwise it is requested for all namespaces (0xFFFFFFFF).
                 if ((admin_identify_controller.LPA & 0x1) == 0x1)
                 {
-                    controller_ctl = 0x1;
+                    nsid = 0x1;
                 }
                 else
                 {
-                    controller_ctl = 0xffffffff;
+                    nsid = 0xffffffff;
                 }
 
-                if (Command.Get_Standard_Smart(device, device_interface, controller_ctl, buf_Standard_Smart) != 0)
+                if (Command.Get_Standard_Smart(device, device_interface, nsid, buf_Standard_Smart) != 0)
                 {
                     MessageBox.Show("Get SMART Fail");
                     return;
@@ -1041,7 +1041,7 @@ namespace fae_tool
                 // 2 << (LBADS - 1) equals 2^LBADS, so LBADS 9 gives 512 and LBADS 12 gives 4096.
                 // The low 4 bits of FLBAS select the active format. LBADS 0 would make the shift
                 // count negative.
-                UInt64 block_size_NS = ((UInt64)0x2 << ((int)admin_identify_namespace.LBAFx[(int)(admin_identify_namespace.FLBAS & 0xF)].LBADS - 1));
+                UInt64 block_size_NS = ((UInt64)0x2 << (admin_identify_namespace.LBAFx[admin_identify_namespace.FLBAS & 0xF].LBADS - 1));
                 // For example, NSZE 1953525168 with 512-byte blocks gives 1000204886016 bytes,
                 // which is 931 GB (in units of 2^30).
                 controller_capacity_GB = admin_identify_namespace.NSZE * block_size_NS / 1024 / 1024 / 1024;
@@ -1070,12 +1070,12 @@ namespace fae_tool
                     }
                     // READ CAPACITY returns the last LBA in bytes 0-3 and the block length in
                     // bytes 4-7, both big-endian.
-                    UInt32 LastLBA_1 = Common.Endian_Swap(BitConverter.ToUInt32(buf_ReadCap, 0));
-                    UInt32 LastLBA_2 = Common.Endian_Swap(BitConverter.ToUInt32(buf_ReadCap, 4));
+                    UInt32 last_lba = Common.Endian_Swap(BitConverter.ToUInt32(buf_ReadCap, 0));
+                    UInt32 block_length = Common.Endian_Swap(BitConverter.ToUInt32(buf_ReadCap, 4));
                     // The last LBA is divided by 2^20 before the multiply, in 32-bit arithmetic.
                     // For example, 1953525167 gives 1863, then 1863 * 512 = 953856, then / 1024 =
                     // 931.
-                    controller_capacity_GB = (LastLBA_1 / 1024 / 1024) * (LastLBA_2) / 1024;
+                    controller_capacity_GB = (last_lba / 1024 / 1024) * block_length / 1024;
                 }
                 else
                 {
@@ -1088,16 +1088,16 @@ namespace fae_tool
 
                     if ((admin_identify_controller.LPA & 0x1) == 0x1)
                     {
-                        controller_ctl = 0x1;
+                        nsid = 0x1;
                     }
                     else
                     {
                         // This path takes the namespace as a byte, so "all namespaces" is 0xFF
                         // here rather than 0xFFFFFFFF.
-                        controller_ctl = 0xff;
+                        nsid = 0xff;
                     }
 
-                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)controller_ctl, 0, buf_Standard_Smart, 4096) != 0)
+                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)nsid, 0, buf_Standard_Smart, 4096) != 0)
                     {
                         MessageBox.Show("Get SMART Fail");
                         return;
@@ -1110,7 +1110,7 @@ namespace fae_tool
                     }
 
                     admin_identify_namespace = Common.Byte_To_Struct<ADMIN_IDENTIFY_NAMESPACE>(buf_IdentifyNS);
-                    UInt64 block_size_NS = ((UInt64)0x2 << ((int)admin_identify_namespace.LBAFx[(int)(admin_identify_namespace.FLBAS & 0xF)].LBADS - 1));
+                    UInt64 block_size_NS = ((UInt64)0x2 << (admin_identify_namespace.LBAFx[admin_identify_namespace.FLBAS & 0xF].LBADS - 1));
                     controller_capacity_GB = admin_identify_namespace.NSZE * block_size_NS / 1024 / 1024 / 1024;
 
                 }
@@ -1308,7 +1308,7 @@ namespace fae_tool
             STANDARD_SMART standard_smart = new STANDARD_SMART();
             byte[] buf_IdentifyCTL = new byte[4096];
             ADMIN_IDENTIFY_CONTROLLER admin_identify_controller = new ADMIN_IDENTIFY_CONTROLLER();
-            UInt32 controller_ctl = 0;
+            UInt32 nsid = 0;
 
             if ((device_interface == (int)e_FW_Interface.NVME_IF_NATIVE) || (device_interface == (int)e_FW_Interface.NVME_IF_PCIE3))
             {
@@ -1321,14 +1321,14 @@ namespace fae_tool
 
                 if ((admin_identify_controller.LPA & 0x1) == 0x1)
                 {
-                    controller_ctl = 0x1;
+                    nsid = 0x1;
                 }
                 else
                 {
-                    controller_ctl = 0xffffffff;
+                    nsid = 0xffffffff;
                 }
 
-                if (Command.Get_Standard_Smart(device, device_interface, controller_ctl, buf_Standard_Smart) != 0)
+                if (Command.Get_Standard_Smart(device, device_interface, nsid, buf_Standard_Smart) != 0)
                 {
                     MessageBox.Show("Get SMART Fail");
                     return;
@@ -1355,14 +1355,14 @@ namespace fae_tool
 
                     if ((admin_identify_controller.LPA & 0x1) == 0x1)
                     {
-                        controller_ctl = 0x1;
+                        nsid = 0x1;
                     }
                     else
                     {
-                        controller_ctl = 0xff;
+                        nsid = 0xff;
                     }
 
-                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)controller_ctl, 0, buf_Standard_Smart, 4096) != 0)
+                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)nsid, 0, buf_Standard_Smart, 4096) != 0)
                     {
                         MessageBox.Show("Get SMART Fail");
                         return;
@@ -1404,7 +1404,7 @@ namespace fae_tool
             STANDARD_SMART standard_smart = new STANDARD_SMART();
             VENDOR_SMART_5012 vendor_smart = new VENDOR_SMART_5012();
             ADMIN_IDENTIFY_CONTROLLER admin_identify_controller = new ADMIN_IDENTIFY_CONTROLLER();
-            UInt32 controller_ctl = 0;
+            UInt32 nsid = 0;
 
             if ((device_interface == (int)e_FW_Interface.NVME_IF_NATIVE) || (device_interface == (int)e_FW_Interface.NVME_IF_PCIE3))
             {
@@ -1417,14 +1417,14 @@ namespace fae_tool
 
                 if ((admin_identify_controller.LPA & 0x1) == 0x1)
                 {
-                    controller_ctl = 0x1;
+                    nsid = 0x1;
                 }
                 else
                 {
-                    controller_ctl = 0xffffffff;
+                    nsid = 0xffffffff;
                 }
 
-                if (Command.Get_Standard_Smart(device, device_interface, controller_ctl, buf_Standard_Smart) != 0)
+                if (Command.Get_Standard_Smart(device, device_interface, nsid, buf_Standard_Smart) != 0)
                 {
                     MessageBox.Show("Get SMART Fail");
                     return;
@@ -1451,14 +1451,14 @@ namespace fae_tool
 
                     if ((admin_identify_controller.LPA & 0x1) == 0x1)
                     {
-                        controller_ctl = 0x1;
+                        nsid = 0x1;
                     }
                     else
                     {
-                        controller_ctl = 0xff;
+                        nsid = 0xff;
                     }
 
-                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)controller_ctl, 0, buf_Standard_Smart, 4096) != 0)
+                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)nsid, 0, buf_Standard_Smart, 4096) != 0)
                     {
                         MessageBox.Show("Get SMART Fail");
                         return;
@@ -1485,9 +1485,9 @@ namespace fae_tool
             }
             else if (controller == (int)e_Controller.Controller_5012)
             {
-                // controller_ctl is set only on the vendor-command path. On native NVMe it is the
-                // full 32-bit value, and the byte cast gives 0x01 or 0xFF.
-                if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)controller_ctl, 0, buf_Vendor_Smart, 4096) != 0)
+                // On native NVMe nsid holds the full 32-bit value, and the byte cast gives 0x01 or
+                // 0xFF.
+                if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)nsid, 0, buf_Vendor_Smart, 4096) != 0)
                 {
                     MessageBox.Show("Get Vendor SMART Fail");
                     return;
@@ -1530,7 +1530,7 @@ namespace fae_tool
             VENDOR_SMART_5008 vendor_smart_5008 = new VENDOR_SMART_5008();
             VENDOR_SMART_5012 vendor_smart = new VENDOR_SMART_5012();
             ADMIN_IDENTIFY_CONTROLLER admin_identify_controller = new ADMIN_IDENTIFY_CONTROLLER();
-            UInt32 controller_ctl = 0;
+            UInt32 nsid = 0;
 
             if ((device_interface == (int)e_FW_Interface.NVME_IF_NATIVE) || (device_interface == (int)e_FW_Interface.NVME_IF_PCIE3))
             {
@@ -1543,14 +1543,14 @@ namespace fae_tool
 
                 if ((admin_identify_controller.LPA & 0x1) == 0x1)
                 {
-                    controller_ctl = 0x1;
+                    nsid = 0x1;
                 }
                 else
                 {
-                    controller_ctl = 0xffffffff;
+                    nsid = 0xffffffff;
                 }
 
-                if (Command.Get_Standard_Smart(device, device_interface, controller_ctl, buf_Standard_Smart) != 0)
+                if (Command.Get_Standard_Smart(device, device_interface, nsid, buf_Standard_Smart) != 0)
                 {
                     MessageBox.Show("Get SMART Fail");
                     return;
@@ -1577,14 +1577,14 @@ namespace fae_tool
 
                     if ((admin_identify_controller.LPA & 0x1) == 0x1)
                     {
-                        controller_ctl = 0x1;
+                        nsid = 0x1;
                     }
                     else
                     {
-                        controller_ctl = 0xff;
+                        nsid = 0xff;
                     }
 
-                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)controller_ctl, 0, buf_Standard_Smart, 4096) != 0)
+                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)nsid, 0, buf_Standard_Smart, 4096) != 0)
                     {
                         MessageBox.Show("Get SMART Fail");
                         return;
@@ -1610,7 +1610,7 @@ namespace fae_tool
             }
             else if (controller == (int)e_Controller.Controller_5012)
             {
-                if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)controller_ctl, 0, buf_Vendor_Smart, 4096) != 0)
+                if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)nsid, 0, buf_Vendor_Smart, 4096) != 0)
                 {
                     MessageBox.Show("Get Vendor SMART Fail");
                     return;
@@ -1671,7 +1671,7 @@ namespace fae_tool
             VENDOR_SMART_5007 vendor_5007 = new VENDOR_SMART_5007();
             VENDOR_SMART_Advantech_5012 vendor_cydazo = new VENDOR_SMART_Advantech_5012();
             ADMIN_IDENTIFY_CONTROLLER admin_identify_controller = new ADMIN_IDENTIFY_CONTROLLER();
-            UInt32 controller_ctl = 0;
+            UInt32 nsid = 0;
 
             if ((device_interface == (int)e_FW_Interface.NVME_IF_NATIVE) || (device_interface == (int)e_FW_Interface.NVME_IF_PCIE3))
             {
@@ -1684,21 +1684,21 @@ namespace fae_tool
 
                 if ((admin_identify_controller.LPA & 0x1) == 0x1)
                 {
-                    controller_ctl = 0x1;
+                    nsid = 0x1;
                 }
                 else
                 {
-                    controller_ctl = 0xffffffff;
+                    nsid = 0xffffffff;
                 }
 
-                if (Command.Get_Standard_Smart(device, device_interface, controller_ctl, buf_Standard_Smart) != 0)
+                if (Command.Get_Standard_Smart(device, device_interface, nsid, buf_Standard_Smart) != 0)
                 {
                     MessageBox.Show("Get Standard SMART Fail");
                     return;
                 }
 
                 // Native path vendor log 0xC0 for the chosen namespace, offset 0, 4096 bytes.
-                if (Command.Get_Log_Page(device, device_interface, controller_ctl, 0xC0, 0x0, 0x0, buf_Vendor_Smart, 4096) != 0)
+                if (Command.Get_Log_Page(device, device_interface, nsid, 0xC0, 0x0, 0x0, buf_Vendor_Smart, 4096) != 0)
                 {
                     MessageBox.Show("Get Vendor SMART Fail");
                     return;
@@ -1733,20 +1733,20 @@ namespace fae_tool
 
                     if ((admin_identify_controller.LPA & 0x1) == 0x1)
                     {
-                        controller_ctl = 0x1;
+                        nsid = 0x1;
                     }
                     else
                     {
-                        controller_ctl = 0xff;
+                        nsid = 0xff;
                     }
 
-                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)controller_ctl, 0, buf_Standard_Smart, 4096) != 0)
+                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)nsid, 0, buf_Standard_Smart, 4096) != 0)
                     {
                         MessageBox.Show("Get Standard SMART Fail");
                         return;
                     }
 
-                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)controller_ctl, 0, buf_Vendor_Smart, 4096) != 0)
+                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)nsid, 0, buf_Vendor_Smart, 4096) != 0)
                     {
                         MessageBox.Show("Get Vendor SMART Fail");
                         return;
@@ -1844,7 +1844,7 @@ namespace fae_tool
             STANDARD_SMART standard_smart = new STANDARD_SMART();
             VENDOR_SMART_5012 vendor_smart = new VENDOR_SMART_5012();
             ADMIN_IDENTIFY_CONTROLLER admin_identify_controller = new ADMIN_IDENTIFY_CONTROLLER();
-            UInt32 controller_ctl = 0;
+            UInt32 nsid = 0;
 
             if ((device_interface == (int)e_FW_Interface.NVME_IF_NATIVE) || (device_interface == (int)e_FW_Interface.NVME_IF_PCIE3))
             {
@@ -1857,14 +1857,14 @@ namespace fae_tool
 
                 if ((admin_identify_controller.LPA & 0x1) == 0x1)
                 {
-                     controller_ctl = 0x1;
+                     nsid = 0x1;
                 }
                 else
                 {
-                    controller_ctl = 0xffffffff;
+                    nsid = 0xffffffff;
                 }
 
-                if (Command.Get_Standard_Smart(device, device_interface, controller_ctl, buf_Standard_Smart) != 0)
+                if (Command.Get_Standard_Smart(device, device_interface, nsid, buf_Standard_Smart) != 0)
                 {
                     MessageBox.Show("Get SMART Fail");
                     return;
@@ -1882,7 +1882,7 @@ namespace fae_tool
                 }
                 else
                 {
-                    if (Command.Vuc_Identify_5012(device, device_interface, (int)e_CNS.Identify_CDB_Identify_Controller, (byte)0, buf_IdentifyCTL, 4096) != 0)
+                    if (Command.Vuc_Identify_5012(device, device_interface, (int)e_CNS.Identify_CDB_Identify_Controller, 0, buf_IdentifyCTL, 4096) != 0)
                     {
                         MessageBox.Show("Identify Controller Fail");
                         return;
@@ -1891,14 +1891,14 @@ namespace fae_tool
 
                     if ((admin_identify_controller.LPA & 0x1) == 0x1)
                     {
-                        controller_ctl = 0x1;
+                        nsid = 0x1;
                     }
                     else
                     {
-                        controller_ctl = 0xff;
+                        nsid = 0xff;
                     }
 
-                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)controller_ctl, 0, buf_Standard_Smart, 4096) != 0)
+                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)nsid, 0, buf_Standard_Smart, 4096) != 0)
                     {
                         MessageBox.Show("Get SMART Fail");
                         return;
@@ -1911,7 +1911,7 @@ namespace fae_tool
             // Vendor Smart
             if ((controller == (int)e_Controller.Controller_5012) || (controller == (int)e_Controller.Controller_5013))
             {
-                if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)controller_ctl, 0, buf_Vendor_Smart, 4096) != 0)
+                if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)nsid, 0, buf_Vendor_Smart, 4096) != 0)
                 {
                     MessageBox.Show("Get Vendor SMART Fail");
                     return;
@@ -1958,7 +1958,7 @@ namespace fae_tool
             STANDARD_SMART standard_smart = new STANDARD_SMART();
             VENDOR_SMART_PELRINOR_5012 vendor_smart = new VENDOR_SMART_PELRINOR_5012();
             ADMIN_IDENTIFY_CONTROLLER admin_identify_controller = new ADMIN_IDENTIFY_CONTROLLER();
-            UInt32 controller_ctl = 0;
+            UInt32 nsid = 0;
 
             if ((device_interface == (int)e_FW_Interface.NVME_IF_NATIVE) || (device_interface == (int)e_FW_Interface.NVME_IF_PCIE3))
             {
@@ -1971,14 +1971,14 @@ namespace fae_tool
 
                 if ((admin_identify_controller.LPA & 0x1) == 0x1)
                 {
-                    controller_ctl = 0x1;
+                    nsid = 0x1;
                 }
                 else
                 {
-                    controller_ctl = 0xffffffff;
+                    nsid = 0xffffffff;
                 }
 
-                if (Command.Get_Standard_Smart(device, device_interface, controller_ctl, buf_Standard_Smart) != 0)
+                if (Command.Get_Standard_Smart(device, device_interface, nsid, buf_Standard_Smart) != 0)
                 {
                     MessageBox.Show("Get SMART Fail");
                     return;
@@ -2005,14 +2005,14 @@ namespace fae_tool
 
                     if ((admin_identify_controller.LPA & 0x1) == 0x1)
                     {
-                        controller_ctl = 0x1;
+                        nsid = 0x1;
                     }
                     else
                     {
-                        controller_ctl = 0xff;
+                        nsid = 0xff;
                     }
 
-                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)controller_ctl, 0, buf_Standard_Smart, 4096) != 0)
+                    if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, (int)e_Vendor_CDB_Get_Log.Nvm_CDB_Get_Log_Id, (byte)nsid, 0, buf_Standard_Smart, 4096) != 0)
                     {
                         MessageBox.Show("Get SMART Fail");
                         return;
@@ -2031,7 +2031,7 @@ namespace fae_tool
             // Vendor Smart
             if (controller >= (int)e_Controller.Controller_5012)
             {
-                if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)controller_ctl, 0, buf_Vendor_Smart, 4096) != 0)
+                if (Command.Vuc_Get_Log_Page_Loop_5012(device, device_interface, 0xC0, (byte)nsid, 0, buf_Vendor_Smart, 4096) != 0)
                 {
                     MessageBox.Show("Get Vendor SMART Fail");
                     return;
@@ -2333,7 +2333,6 @@ namespace fae_tool
             }
             else if (controller == (int)e_Controller.Controller_5008)
             {
-                fw_bin_write = new byte[fae_tool.Properties.Resources.fw_5008_bisc2_nvme.Length];
                 fw_bin_write = fae_tool.Properties.Resources.fw_5008_bisc2_nvme;
                 write_length = (uint)fw_bin_write.Length;
             }
@@ -2780,7 +2779,7 @@ namespace fae_tool
                     // The status byte holds the test code in the high nibble and the result in the
                     // low nibble.
                     int operation = (dst.result[0].status >> 4) & 0x0F;
-                    int result1 = dst.result[0].status & 0x0F;
+                    int result = dst.result[0].status & 0x0F;
                     int segment = dst.result[0].segment_number;
                     int valid = dst.result[0].valid_info & 0x0F;
 
@@ -2809,43 +2808,43 @@ namespace fae_tool
                         grid.Rows.Add("Operation", "Unknown");
                     }
 
-                    if (result1 == 0)
+                    if (result == 0)
                     {
                         grid.Rows.Add("Result", "Operation completed without error");
                     }
-                    else if (result1 == 1)
+                    else if (result == 1)
                     {
                         grid.Rows.Add("Result", "Operation was aborted by a Device Self-test command");
                     }
-                    else if (result1 == 2)
+                    else if (result == 2)
                     {
                         grid.Rows.Add("Result", "Operation was aborted by a Controller Level Reset");
                     }
-                    else if (result1 == 3)
+                    else if (result == 3)
                     {
                         grid.Rows.Add("Result", "Operation was aborted due to a removal of a namespace from the namespace inventory");
                     }
-                    else if (result1 == 4)
+                    else if (result == 4)
                     {
                         grid.Rows.Add("Result", "Operation was aborted due to the processing of a Format NVM command");
                     }
-                    else if (result1 == 5)
+                    else if (result == 5)
                     {
                         grid.Rows.Add("Result", "A fatal error or unknown test error occurred while the controller was executing the device self-test operation and the operation did not complete");
                     }
-                    else if (result1 == 6)
+                    else if (result == 6)
                     {
                         grid.Rows.Add("Result", "Operation completed with a segment that failed and the segment that failed is not known");
                     }
-                    else if (result1 == 7)
+                    else if (result == 7)
                     {
                         grid.Rows.Add("Result", "Operation completed with one or more failed segments and the first segment that failed is indicated in the Segment Number field");
                     }
-                    else if (result1 == 8)
+                    else if (result == 8)
                     {
                         grid.Rows.Add("Result", "Operation was aborted for unknown reason");
                     }
-                    else if (result1 == 15)
+                    else if (result == 15)
                     {
                         grid.Rows.Add("Result", "Entry not used (does not contain a test result)");
                     }
