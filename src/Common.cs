@@ -40,8 +40,8 @@ namespace fae_tool
         if (grid.RowCount > 0)
         {
           string data = "";
-          DataGridViewRow dr = new DataGridViewRow();
-          sw = new StreamWriter(@file);
+          DataGridViewRow dr;
+          sw = new StreamWriter(file);
 
 
           for (int j = 0; j <= grid.Columns.Count - 1; j++)
@@ -214,11 +214,11 @@ namespace fae_tool
     public static byte[] Struct_To_Byte<T>(T str)
     {
       int length = Marshal.SizeOf(str);
-      byte[] byi = new byte[length];
+      byte[] bytes = new byte[length];
       GCHandle gch = new GCHandle();
       try
       {
-        gch = GCHandle.Alloc(byi, GCHandleType.Pinned);
+        gch = GCHandle.Alloc(bytes, GCHandleType.Pinned);
         // false because the buffer is new and zeroed, so there is no old structure data to
         // release.
         Marshal.StructureToPtr(str, gch.AddrOfPinnedObject(), false);
@@ -228,7 +228,7 @@ namespace fae_tool
         if (gch.IsAllocated)
           gch.Free();
       }
-      return byi;
+      return bytes;
     }
 
 
