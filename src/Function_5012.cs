@@ -137,20 +137,20 @@ namespace fae_tool
             uint[] data = new uint[128];
             int i;
             uint remain = 0;
-            uint cal = 0;
+            uint block_length = 0;
             uint round = 0;
             crc_value = default_value;
             remain = length;
             while(remain >0){
                 if (remain <= 512)
-                    cal = remain;
+                    block_length = remain;
                 else
-                    cal = 512;
+                    block_length = 512;
                 // Clearing the words keeps a short last block from holding words left over from
                 // the block before.
                 for (i = 0; i < 512/sizeof(uint); i++)
                     data[i] = 0;
-                for (i = 0; i < cal; i += sizeof(uint))
+                for (i = 0; i < block_length; i += sizeof(uint))
                 {
                     // Bytes are packed low byte first: 01 02 03 04 becomes 0x04030201. Each step
                     // reads 4 bytes, so the buffer must cover length rounded up to a multiple of
@@ -158,9 +158,9 @@ namespace fae_tool
                     value = ((uint)buffer[round * 512 + i + 3] << 24) + ((uint)buffer[round * 512 + i + 2] << 16) + ((uint)buffer[round * 512 + i + 1] << 8) + buffer[round * 512 + i + 0];
                     data[i/sizeof(uint)] = value;
                 }
-                crc_value = Command.Crc_Calc(data, cal, crc_value,0x04C11DB7,sizeof(uint),0);
+                crc_value = Command.Crc_Calc(data, block_length, crc_value,0x04C11DB7,sizeof(uint),0);
                 round++;
-                remain -= cal; 
+                remain -= block_length; 
             }
             return crc_value;
         }
