@@ -356,8 +356,8 @@ namespace fae_tool
             var confirmResult = MessageBox.Show("Are you sure to update firmware device", "Warning", MessageBoxButtons.YesNo);
             if (confirmResult == System.Windows.Forms.DialogResult.Yes)
             {
-                System.Threading.Thread thread_insert = new System.Threading.Thread(Dlmc);
-                thread_insert.Start();
+                System.Threading.Thread thread = new System.Threading.Thread(Dlmc);
+                thread.Start();
             }
         }
 
@@ -366,8 +366,8 @@ namespace fae_tool
             var confirmResult = MessageBox.Show("Are you sure to secure erase device", "Warning", MessageBoxButtons.YesNo);
             if (confirmResult == System.Windows.Forms.DialogResult.Yes)
             {
-                System.Threading.Thread thread_insert = new System.Threading.Thread(Secure_Erase);
-                thread_insert.Start();
+                System.Threading.Thread thread = new System.Threading.Thread(Secure_Erase);
+                thread.Start();
             }
         }
         private void Crypto_Erase_Click(object sender, EventArgs e)
@@ -375,8 +375,8 @@ namespace fae_tool
             var confirmResult = MessageBox.Show("Are you sure to crypto erase device", "Warning", MessageBoxButtons.YesNo);
             if (confirmResult == System.Windows.Forms.DialogResult.Yes)
             {
-                System.Threading.Thread thread_insert = new System.Threading.Thread(Crypto_Erase);
-                thread_insert.Start();
+                System.Threading.Thread thread = new System.Threading.Thread(Crypto_Erase);
+                thread.Start();
             }
         }
         /// <summary>
@@ -395,13 +395,13 @@ namespace fae_tool
         }
         private void DST_Short_Click(object sender, EventArgs e)
         {
-            System.Threading.Thread thread_insert = new System.Threading.Thread(DST_Short);
-            thread_insert.Start();
+            System.Threading.Thread thread = new System.Threading.Thread(DST_Short);
+            thread.Start();
         }
         private void DST_Extend_Click(object sender, EventArgs e)
         {
-            System.Threading.Thread thread_insert = new System.Threading.Thread(DST_Extend);
-            thread_insert.Start();
+            System.Threading.Thread thread = new System.Threading.Thread(DST_Extend);
+            thread.Start();
         }
         /// <summary>
         /// Buttons are disabled for the whole test, including the SSD buttons, so select_index
