@@ -524,7 +524,7 @@ namespace fae_tool
             byte[] burner = new byte[512];
             DEVICE_STATUS_5007 ds = new DEVICE_STATUS_5007 { };
             BIN_HEADER_5007 header = new BIN_HEADER_5007 { };
-            UInt32 offset, boot_bin, fw_bin_size, burner_bin_size;
+            UInt32 offset, boot_bin_size, fw_bin_size, burner_bin_size;
 
             Int32 running_mode = Nvme_Get_Running_Mode_5007(device);
             if (running_mode == (int)e_Mode.FW_Mode || running_mode == (int)e_Mode.Program_Burner)
@@ -570,7 +570,7 @@ namespace fae_tool
             offset = 512;
 
             // Header sizes are stored in the opposite byte order and are swapped before use.
-            boot_bin = Common.Endian_Swap(header.boot2_burner_bin_size);
+            boot_bin_size = Common.Endian_Swap(header.boot2_burner_bin_size);
             fw_bin_size = Common.Endian_Swap(header.boot2_fw_bin_size);
             burner_bin_size = Common.Endian_Swap(header.burner_bin_size);
 
@@ -580,7 +580,7 @@ namespace fae_tool
             // example, with sizes 0x1000 and 0x20000, the burner starts at 512 + 4096 + 131072 =
             // 135680. fw_bin must extend burner_bin_size bytes past that point, or Array.Copy
             // throws.
-            Array.Copy(fw_bin, offset + boot_bin + fw_bin_size, burner_bin, 0, burner_bin_size);
+            Array.Copy(fw_bin, offset + boot_bin_size + fw_bin_size, burner_bin, 0, burner_bin_size);
 
             // Program Burner
             form.Update_Info("Program Burner");
@@ -2314,22 +2314,22 @@ namespace fae_tool
             {
                 byte[] fw_5007 = fae_tool.Properties.Resources.fw_5007;
                 BIN_HEADER_5007 bin = new BIN_HEADER_5007 { };
-                UInt32 offset, boot_bin, fw_bin_size_5007, burner_bin_size_5007, padding;
+                UInt32 offset, boot_bin_size, fw_bin_size_5007, burner_bin_size_5007, download_length;
 
                 bin = Common.Byte_To_Struct<BIN_HEADER_5007>(fw_5007);
                 offset = 512;
 
-                boot_bin = Common.Endian_Swap(bin.boot2_burner_bin_size);
+                boot_bin_size = Common.Endian_Swap(bin.boot2_burner_bin_size);
                 fw_bin_size_5007 = Common.Endian_Swap(bin.boot2_fw_bin_size);
                 burner_bin_size_5007 = Common.Endian_Swap(bin.burner_bin_size);
-                padding = Common.Endian_Swap(bin.fw_bin_size);
+                download_length = Common.Endian_Swap(bin.fw_bin_size);
 
                 // For this image the download length comes from the header field fw_bin_size, not
                 // from the resource length. The slice starts after the header, the boot2 burner,
                 // the boot2 firmware and the burner.
-                fw_bin_write = new byte[padding];
-                write_length = padding;
-                Array.Copy(fw_5007, offset + boot_bin + fw_bin_size_5007 + burner_bin_size_5007, fw_bin_write, 0, padding);
+                fw_bin_write = new byte[download_length];
+                write_length = download_length;
+                Array.Copy(fw_5007, offset + boot_bin_size + fw_bin_size_5007 + burner_bin_size_5007, fw_bin_write, 0, download_length);
             }
             else if (controller == (int)e_Controller.Controller_5008)
             {
